@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class prechodscript : MonoBehaviour {
+
+	public void prechod(){
+		Application.LoadLevel ("MenuScene");
+	}
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DelPref : MonoBehaviour {
+
+
+	// Use this for initialization
+	public void Start () {
+		PlayerPrefs.DeleteAll ();
+	}
+	
+}

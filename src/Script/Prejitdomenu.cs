@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Prejitdomenu : MonoBehaviour {
+
+	public GameObject InterestObjekt;
+
+	public void LoadLevMenu (){
+		InterestObjekt.SendMessage ("znic");
+		Application.LoadLevel ("MenuScene");
+	}
+}

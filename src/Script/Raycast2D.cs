@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Raycast2D : MonoBehaviour {
+
+
+	public int vzdalenost=1;
+
+	public Rigidbody2D rigid;
+	public Transform teziste;
+	public Transform teziste2;
+	public LayerMask ground;
+
+	public bool ddd;
+
+
+	// Use this for initialization
+	public void Start () {
+		rigid = GetComponent<Rigidbody2D>();
+		rigid.centerOfMass = teziste.transform.localPosition;
+	}
+	
+	public void FixedUpdate () {
+
+		paprsek();
+	}
+
+	public void paprsek() {
+
+		Vector3 forward = transform.TransformDirection(-Vector3.up) * (float)vzdalenost;
+		Debug.DrawRay (transform.position, forward, Color.green);
+
+		RaycastHit2D hit = Physics2D.Raycast (transform.position * vzdalenost, forward, LayerMask.NameToLayer("ground"));
+
+		if(Physics2D.Raycast(transform.position * vzdalenost, -Vector2.up, vzdalenost, ground)){	
+
+			rigid.centerOfMass = teziste.transform.localPosition;
+			ddd = true;
+			Debug.Log("  YES");
+
+		}else{
+			ddd = false;
+			rigid.centerOfMass = teziste2.transform.localPosition;
+		}
+
+
+
+			
+
+		}
+}
