@@ -107,15 +107,20 @@ public static class Program {
 		foreach (var c in all.OfType<MonoBehaviour> ())
 			foreach (var f in c.GetType ().GetFields ()) {
 				var g = Obj (alias.GetValueOrDefault (f.Name, f.Name));
-				var same = all.Where (f.FieldType.IsInstanceOfType).ToList ();
 				if (f.FieldType == typeof (GameObject)) f.SetValue (c, g);
-				else if (typeof (Component).IsAssignableFrom (f.FieldType)) f.SetValue (c, g?.GetComponent (f.FieldType) ?? (same.Count == 1 ? same[0] : null));
+				else if (typeof (Component).IsAssignableFrom (f.FieldType)) {
+					var same = all.Where (f.FieldType.IsInstanceOfType).ToList ();
+					f.SetValue (c, g?.GetComponent (f.FieldType) ?? (same.Count == 1 ? same[0] : null));
+				}
 			}
 	}
 
 	static GameObject Obj (string name) => Engine.objects.FirstOrDefault (g => g.name == name);
 	static GameObject Named (string name) => Obj (name) ?? throw new ArgumentException ("no object named " + name);
-	static GameObject Shown (string name) => Named (name).activeInHierarchy ? Named (name) : throw new ArgumentException (name + " is hidden: nothing happens");
+	static GameObject Shown (string name) {
+		var g = Named (name);
+		return g.activeInHierarchy ? g : throw new ArgumentException (name + " is hidden: nothing happens");
+	}
 	static T One<T> () => Engine.objects.SelectMany (g => g.components).OfType<T> ().First ();
 	static float F (string s) => float.Parse (s, CultureInfo.InvariantCulture);
 

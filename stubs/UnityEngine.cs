@@ -22,10 +22,8 @@ namespace UnityEngine {
 		public static void Step () {
 			Time.time = ++frame * Time.deltaTime;
 			Begin ();
-			foreach (var b in Live ().Where (b => b.enabled).ToList ())
-				if (b.enabled && b.gameObject.activeInHierarchy) Call (b, "FixedUpdate");
-			foreach (var b in Live ().Where (b => b.enabled).ToList ())
-				if (b.enabled && b.gameObject.activeInHierarchy) Call (b, "Update");
+			Each ("FixedUpdate");
+			Each ("Update");
 			foreach (var c in coroutines.Where (c => c.at <= Time.time + 0.001f).ToList ()) {
 				coroutines.Remove (c);
 				Resume (c.b, c.e);
@@ -38,6 +36,12 @@ namespace UnityEngine {
 				scenes[Application.loadedLevelName] ();
 				Step ();
 			}
+		}
+
+		// A behaviour disabled or hidden earlier in the same pass is skipped.
+		static void Each (string message) {
+			foreach (var b in Live ().ToList ())
+				if (b.enabled && b.gameObject.activeInHierarchy) Call (b, message);
 		}
 
 		// Main is the load-time method as UnityScript named it; Start follows once the behaviour is enabled.
