@@ -163,8 +163,8 @@ public class GameTests {
 		Hidden ("FalesnyObjekt");
 		Assert.True (C<Button> ("loadlev").interactable);
 		Assert.True (O ("loadlev2").active);
-		Run ("wait 0.1");
-		Assert.True (ad.zniceni > 1);
+		Run ("wait 1");
+		Assert.Equal ((1, 1), (ad.zniceni, ad.interstitialy));
 	}
 
 	[Fact]

@@ -40,6 +40,7 @@ public class RaycastingDestroy : MonoBehaviour {
 			}
 			kour.SetActive (true);
 			StartCoroutine (konec ());
+			enabled = false;
 
 
 
