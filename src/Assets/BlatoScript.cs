@@ -13,11 +13,10 @@ public class BlatoScript : MonoBehaviour{
 	}
 
 	public void FixedUpdate () {
-		bool ctrue = true;
 		rc1 ();
 
 
-		if (zasah == ctrue && zasah1 == ctrue) {
+		if (zasah && zasah1) {
 			blato.SetActive (true);
 		} else {
 			blato.SetActive (false);

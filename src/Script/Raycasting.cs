@@ -17,11 +17,10 @@ public class Raycasting : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		bool ctrue = true;
 		rc ();
 
 
-		if (zasah == ctrue) {
+		if (zasah) {
 			rigid.centerOfMass = teziste.transform.localPosition;
 		} else {
 			rigid.centerOfMass = teziste2.transform.localPosition;

@@ -30,9 +30,8 @@ public class RaycastingDestroy : MonoBehaviour {
 
 
 	public void FixedUpdate () {
-		bool ctrue = true;
 		rc_s ();
-		if (zasah_s == ctrue) {
+		if (zasah_s) {
 
 			WheelJoint2D[] wheels = GetComponents<WheelJoint2D>();
 			foreach (WheelJoint2D wheel in wheels){

@@ -12,7 +12,6 @@ public class camerazoom : MonoBehaviour {
 	public bool bol = false;
 
 	public void Update () {
-		bool ctrue = true;
 
 
 
@@ -28,7 +27,7 @@ public class camerazoom : MonoBehaviour {
 
 
 		//proti dopad/rotace
-		if (bol == ctrue) {
+		if (bol) {
 			kamera.orthographicSize = kamera.orthographicSize + 25 * Time.deltaTime / maxzoom;
 		} else {
 			kamera.orthographicSize = kamera.orthographicSize - 5 * Time.deltaTime / (minzoom);

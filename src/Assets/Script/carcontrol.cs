@@ -62,7 +62,6 @@ public class carcontrol : MonoBehaviour {
 
 
 	public void FixedUpdate () {
-		bool ctrue = true;
 		//omezeni hodnot rychlosti auta
 
 		if (speed < maxspeed) {
@@ -83,7 +82,7 @@ public class carcontrol : MonoBehaviour {
 
 
 		//zkontroluje se poveseni na plyn
-		if (plyn == ctrue) 
+		if (plyn) 
 		{	
 
 
@@ -111,14 +110,14 @@ public class carcontrol : MonoBehaviour {
 
 		//pokud se pusti tlacitko, volab se funkce volnobeh (tedy auto se zpomali)
 
-		if (plyn == (1==0)) 
+		if (!plyn) 
 		{
 			volnobeh ();
 		}
 
 
 
-		if (zpatecka == ctrue) 
+		if (zpatecka) 
 		{	
 
 			//inicializace motoru
