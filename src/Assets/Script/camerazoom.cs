@@ -4,8 +4,8 @@ public class camerazoom : MonoBehaviour {
 
 	public float smooth = 10;
 
-	public int maxzoom = (int)14f;
-	public int minzoom = (int)10f;
+	public int maxzoom = 14;
+	public int minzoom = 10;
 
 	public Camera kamera;
 
@@ -16,12 +16,12 @@ public class camerazoom : MonoBehaviour {
 
 
 
-		if (kamera.orthographicSize > 14f){
-			kamera.orthographicSize = 14f;
+		if (kamera.orthographicSize > maxzoom){
+			kamera.orthographicSize = maxzoom;
 		}
 
-		if (kamera.orthographicSize < 10f){
-			kamera.orthographicSize = 10f;
+		if (kamera.orthographicSize < minzoom){
+			kamera.orthographicSize = minzoom;
 		}
 
 
@@ -30,7 +30,7 @@ public class camerazoom : MonoBehaviour {
 		if (bol) {
 			kamera.orthographicSize = kamera.orthographicSize + 25 * Time.deltaTime / maxzoom;
 		} else {
-			kamera.orthographicSize = kamera.orthographicSize - 5 * Time.deltaTime / (minzoom);
+			kamera.orthographicSize = kamera.orthographicSize - 5 * Time.deltaTime / minzoom;
 		}
 
 
