@@ -26,7 +26,7 @@ public class Raycast2D : MonoBehaviour {
 
 	public void paprsek() {
 
-		Vector3 forward = transform.TransformDirection(-Vector3.up) * (float)vzdalenost;
+		Vector3 forward = transform.TransformDirection(-Vector3.up) * vzdalenost;
 		Debug.DrawRay (transform.position, forward, Color.green);
 
 		RaycastHit2D hit = Physics2D.Raycast (transform.position * vzdalenost, forward, LayerMask.NameToLayer("ground"));

@@ -8,7 +8,7 @@ public class cHECKpOINT : MonoBehaviour {
 
 	public void Start () {
 		cam = GameObject.Find ("Main Camera"); // nalezeni camera
-		sc = (Time1)cam.GetComponent (typeof(Time1)); // komponenta stopky
+		sc = cam.GetComponent<Time1> (); // komponenta stopky
 
 	}
 
