@@ -221,8 +221,8 @@ namespace UnityEngine {
 			return new RaycastHit2D ();
 		}
 
-		public static RaycastHit2D Raycast (Vector2 origin, Vector2 direction, float distance = 1e6f, int layerMask = ~4) =>
-			Linecast (origin, origin + direction.normalized * MathF.Min (distance, 1e6f), layerMask);
+		public static RaycastHit2D Raycast (Vector2 origin, Vector2 direction, float distance, int layerMask) =>
+			Linecast (origin, origin + direction.normalized * distance, layerMask);
 	}
 
 	public class Rigidbody2D : Component {

@@ -29,7 +29,6 @@ public class Raycast2D : MonoBehaviour {
 		Vector3 forward = transform.TransformDirection(-Vector3.up) * vzdalenost;
 		Debug.DrawRay (transform.position, forward, Color.green);
 
-		RaycastHit2D hit = Physics2D.Raycast (transform.position * vzdalenost, forward, LayerMask.NameToLayer("ground"));
 
 		if(Physics2D.Raycast(transform.position * vzdalenost, -Vector2.up, vzdalenost, ground)){	
 

@@ -6,7 +6,6 @@ public class hlavarotace : MonoBehaviour {
 	public void Start () {
 		HingeJoint2D hing = GetComponent<HingeJoint2D> ();
 		JointAngleLimits2D Limit = hing.limits;
-		JointMotor2D hingmotor = hing.motor;
 		hing.useMotor = false;
 		
 		Limit.min = -70;

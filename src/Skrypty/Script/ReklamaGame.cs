@@ -6,7 +6,6 @@ public class ReklamaGame : MonoBehaviour {
 
     // Use this for initialization
     public void Start() {
-        GameObject find = GameObject.Find("ReklamaObject");
     }
 	
 	public void UkazReklamu (){
