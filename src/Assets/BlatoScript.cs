@@ -3,8 +3,8 @@ using UnityEngine;
 public class BlatoScript : MonoBehaviour{
 	public Transform start;
 	public Transform cil;
+	public bool plyn = false;
 	public bool zasah = false;
-	public bool zasah1 = false;
 	public GameObject blato;
 
 	// Use this for initialization
@@ -16,7 +16,7 @@ public class BlatoScript : MonoBehaviour{
 		rc1 ();
 
 
-		if (zasah && zasah1) {
+		if (plyn && zasah) {
 			blato.SetActive (true);
 		} else {
 			blato.SetActive (false);
@@ -28,14 +28,14 @@ public class BlatoScript : MonoBehaviour{
 
 	public void rc1(){
 		Debug.DrawLine (start.position, cil.position, Color.blue);
-		zasah1 = Physics2D.Linecast (start.position, cil.position, 1 << LayerMask.NameToLayer ("ground"));
+		zasah = Physics2D.Linecast (start.position, cil.position, 1 << LayerMask.NameToLayer ("ground"));
 	}
 
 	public void zap(){
-		zasah = true;
+		plyn = true;
 	}
 
 	public void vyp() {
-		zasah = false;
+		plyn = false;
 	}
 }

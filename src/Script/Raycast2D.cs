@@ -10,7 +10,7 @@ public class Raycast2D : MonoBehaviour {
 	public Transform teziste2;
 	public LayerMask ground;
 
-	public bool ddd;
+	public bool zasah;
 
 
 	// Use this for initialization
@@ -33,11 +33,11 @@ public class Raycast2D : MonoBehaviour {
 		if(Physics2D.Raycast(transform.position * vzdalenost, -Vector2.up, vzdalenost, ground)){	
 
 			rigid.centerOfMass = teziste.transform.localPosition;
-			ddd = true;
+			zasah = true;
 			Debug.Log("  YES");
 
 		}else{
-			ddd = false;
+			zasah = false;
 			rigid.centerOfMass = teziste2.transform.localPosition;
 		}
 

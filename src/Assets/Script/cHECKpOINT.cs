@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class cHECKpOINT : MonoBehaviour {
 
-	public Time1 sc;
+	public Time1 tscript;
 	public GameObject cam;
 	public int hodnota = 20;
 
 	public void Start () {
 		cam = GameObject.Find ("Main Camera"); // nalezeni camera
-		sc = cam.GetComponent<Time1> (); // komponenta stopky
+		tscript = cam.GetComponent<Time1> (); // komponenta stopky
 
 	}
 
@@ -18,7 +18,7 @@ public class cHECKpOINT : MonoBehaviour {
 		
 		if(other.gameObject.tag == "auto"){ // kola musi mit tag auto
 			
-			sc.pridat1 (hodnota); // checkpoint
+			tscript.pridat1 (hodnota); // checkpoint
 			
 			gameObject.SetActive(false);
 		}

@@ -9,7 +9,7 @@ public class camerazoom : MonoBehaviour {
 
 	public Camera kamera;
 
-	public bool bol = false;
+	public bool zoom = false;
 
 	public void Update () {
 
@@ -27,7 +27,7 @@ public class camerazoom : MonoBehaviour {
 
 
 		//proti dopad/rotace
-		if (bol) {
+		if (zoom) {
 			kamera.orthographicSize = kamera.orthographicSize + 25 * Time.deltaTime / maxzoom;
 		} else {
 			kamera.orthographicSize = kamera.orthographicSize - 5 * Time.deltaTime / minzoom;
@@ -39,12 +39,12 @@ public class camerazoom : MonoBehaviour {
 	}
 
 	public void zapZoom() {
-		bol = true;
+		zoom = true;
 	}
 
 
 	public void vypZoom(){
-		bol = false;
+		zoom = false;
 	}
 
 
