@@ -65,7 +65,7 @@ public static class Program {
 
 	static void Level (int n) {
 		Build ("Main Camera:Camera Time1 camerazoom|Auto:carcontrol Raycasting RaycastingDestroy BlatoScript Rigidbody2D WheelJoint2D WheelJoint2D AudioSource|Naprava:WheelJoint2D"
-			+ "|Hlava:HingeJoint2D hlavarotace CrashSoundScript AudioSource|Kolo:Raycast2D Rigidbody2D Collider2D|Zem:Collider2D|Checkpoint:cHECKpOINT|Cil:CilScript" + n
+			+ "|Hlava:HingeJoint2D hlavarotace CrashSoundScript AudioSource|Kolo:Raycast2D Rigidbody2D Collider2D|Zem:Collider2D|Checkpoint:Checkpoint|Cil:CilScript" + n
 			+ "|Vrak:allcompo WheelJoint2D WheelJoint2D|Kolecko:Rotate|Hudba:AudioSource|-ReklamaLoading:ReklamaLoading|meric:Text|PlynButton:Button|ZpateckaButton:Button"
 			+ "|loadlevButton:Button Prejitdomenu|loadlev:Button prechodscript|ReklamaButton:Button|Falesny:Button|imagescript:Image|FalesnyObjekt|teziste|teziste2"
 			+ "|start|cil|start_s|cil_s|-kour|-blato|sound|-FAIL|text|Cvlajka|-loadlev2");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class cHECKpOINT : MonoBehaviour {
+public class Checkpoint : MonoBehaviour {
 
 	public Time1 tscript;
 	public GameObject cam;
