@@ -89,18 +89,16 @@ public class carcontrol : MonoBehaviour {
 			//inicializace motoru
 			USEMotor.useMotor = true;
 
-			float speedakc = speed;
 
 			//zrychleni motoru (-speed => pouze pokud se s plynem jede nizke maximum)
-			speedakc += akcelerace * Time.deltaTime; 
+			speed += akcelerace * Time.deltaTime; 
 
-			speed = speedakc;
 
 			//vycitani vektoru rychlosti
 
 			JointMotor2D motor = naprava.GetComponent<WheelJoint2D> ().motor;
 			//nastaveni vektoru rychlosti aby se roztocily kolecka
-			motor.motorSpeed =  speedakc; 
+			motor.motorSpeed =  speed; 
 			//vraceni vektoru rychlosti do naseho Joint2D, ktery obsahuje parametry motoru
 			naprava.GetComponent<WheelJoint2D> ().motor = motor;
 
@@ -123,17 +121,15 @@ public class carcontrol : MonoBehaviour {
 			//inicializace motoru
 			USEMotor.useMotor = true;
 
-			float speedakc = speed;
 
-			speedakc += akcelerace1 * Time.deltaTime; 
+			speed += akcelerace1 * Time.deltaTime; 
 
-			speed = speedakc;
 
 			//vycitani vektoru rychlosti
 
 			JointMotor2D motor = naprava.GetComponent<WheelJoint2D> ().motor;
 			//nastaveni vektoru rychlosti aby se roztocily kolecka
-			motor.motorSpeed =  speedakc; 
+			motor.motorSpeed =  speed; 
 			//vraceni vektoru rychlosti do naseho Joint2D, ktery obsahuje parametry motoru
 			naprava.GetComponent<WheelJoint2D> ().motor = motor;
 
@@ -167,13 +163,13 @@ public class carcontrol : MonoBehaviour {
 		{
 
 			speed = speed + deakcelerace * 200 * Time.deltaTime; //negativnost rychlosti auta odebira pri kazdem updatu
-			float speeddec = speed = speed + deakcelerace*300 * Time.deltaTime;
+			speed = speed + deakcelerace*300 * Time.deltaTime;
 
 
 			//vycitani vektoru rychlosti
 			JointMotor2D motor = naprava.GetComponent<WheelJoint2D> ().motor;
 			//nastaveni vektoru rychlosti motoru aby se kolecka zastavila
-			motor.motorSpeed = speeddec;
+			motor.motorSpeed = speed;
 			//vraceni vektoru rychlosti
 			naprava.GetComponent<WheelJoint2D> ().motor = motor;
 
