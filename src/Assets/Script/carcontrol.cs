@@ -193,7 +193,7 @@ public class carcontrol : MonoBehaviour {
 	}
 
 	public void EngineSound (){
-		float gearPitch = speed / maxspeed + 1;
+		float gearPitch = speed / maxspeed + startpitch;
 		GetComponent<AudioSource>().pitch = gearPitch;
 	}
 
